@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using Microsoft.Win32;
+
+namespace OUASW_DefaultDE
+{
+    internal static class Program
+    {
+        [MTAThread]
+        private static void Main()
+        {
+            // The hive key's string form is its name, HKEY_LOCAL_MACHINE, which gives the full key
+            // path that Registry.GetValue requires.
+            string OperaRegKey = Registry.LocalMachine + "\\Software\\Opera10\\Info\\";
+            object OperaPath = Registry.GetValue(OperaRegKey, "InstallPath", null);
+            string configIni = (string)OperaPath + "profile\\opera.ini";
+
+            string TMP_File = "\\Windows\\temp.ini";
+
+            String Line_Line;
+
+            using (StreamReader sr = new StreamReader(configIni))
+            using (StreamWriter sw = new StreamWriter(TMP_File))
+                while ((Line_Line = sr.ReadLine()) != null)
+                {
+                    // Every line starting with either prefix is replaced, duplicates included. If
+                    // a setting is absent, no line is added for it.
+                    if (Line_Line.StartsWith("UA Mode=")) Line_Line = "UA Mode=1";
+                    if (Line_Line.StartsWith("Custom User-Agent=")) Line_Line = "Custom User-Agent=HTC_Touch_HD2_T8585 Opera/9.70 (Windows NT 5.1; U; de)";
+                    sw.WriteLine(Line_Line);
+                }
+
+
+            if (!File.Exists(TMP_File))
+            {
+                using (FileStream fs = File.Create(TMP_File))
+                {
+                }
+            }
+
+            // File.Move throws when the destination exists, so the old file must be deleted first.
+            if (File.Exists(configIni))
+                File.Delete(configIni);
+
+            File.Move(TMP_File, configIni);
+
+            if (File.Exists(TMP_File))
+                File.Delete(TMP_File);
+
+            MessageBox.Show("Useragent Changed to Default DE. Please restart Opera.");
+        }
+    }
+
+}
