@@ -18,7 +18,7 @@ namespace OUASW_Tests
         {
             Assert.Equal(
                 "Opera Preferences version 2.1\n\n[User Prefs]\nUA Mode=1\nCustom User-Agent=HTC_HD2_T8585 Opera/9.7 (Windows NT 5.1; U; de)\nHome URL=http://localhost/\n",
-                Run("001_OUASW3", "OUASW3", Ini));
+                Run("OUASW3", Ini));
         }
 
         [Fact]
@@ -26,7 +26,7 @@ namespace OUASW_Tests
         {
             Assert.Equal(
                 "Opera Preferences version 2.1\n\n[User Prefs]\nUA Mode=1\nCustom User-Agent=HTC_Touch_HD2_T8585 Opera/9.70 (Windows NT 5.1; U; de)\nHome URL=http://localhost/\n",
-                Run("002_OUASWDefaultDE", "OUASWDefaultDE", Ini));
+                Run("OUASWDefaultDE", Ini));
         }
 
         [Fact]
@@ -34,10 +34,10 @@ namespace OUASW_Tests
         {
             Assert.Equal(
                 "[User Prefs]\nUA Mode=1\nHome URL=http://localhost/\nUA Mode=1\n",
-                Run("001_OUASW3", "OUASW3", "[User Prefs]\nUA Mode=0\nHome URL=http://localhost/\nUA Mode=2\n"));
+                Run("OUASW3", "[User Prefs]\nUA Mode=0\nHome URL=http://localhost/\nUA Mode=2\n"));
         }
 
-        private static string Run(string folder, string program, string ini)
+        private static string Run(string program, string ini)
         {
             string phone = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string profile = Path.Combine(phone, "Opera", "profile", "opera.ini");
@@ -45,7 +45,7 @@ namespace OUASW_Tests
             File.WriteAllText(profile, ini);
             ProcessStartInfo start = new ProcessStartInfo("bash");
             start.ArgumentList.Add(Path.Combine(Root, "stubs", "phone.sh"));
-            start.ArgumentList.Add(Path.Combine(Root, folder, "bin", Configuration, "net48", program + ".exe"));
+            start.ArgumentList.Add(Path.Combine(Root, program, "bin", Configuration, "net48", program + ".exe"));
             start.Environment["PHONE"] = phone;
             using (Process run = Process.Start(start))
             using (Process click = Process.Start("xdotool", "search --sync --onlyvisible --name ^OK$ mousemove --window %1 5 5 click 1"))
