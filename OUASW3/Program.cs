@@ -26,20 +26,20 @@ namespace OUASW_3
             {
                 using (StreamWriter writer = new StreamWriter(path))
                 {
-                    string str2;
-                    while ((str2 = reader.ReadLine()) != null)
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
                     {
                         // Both matches replace the whole line, so any trailing text after the key
                         // is dropped.
-                        if (str2.StartsWith("UA Mode="))
+                        if (line.StartsWith("UA Mode="))
                         {
-                            str2 = "UA Mode=1";
+                            line = "UA Mode=1";
                         }
-                        if (str2.StartsWith("Custom User-Agent="))
+                        if (line.StartsWith("Custom User-Agent="))
                         {
-                            str2 = "Custom User-Agent=HTC_HD2_T8585 Opera/9.7 (Windows NT 5.1; U; de)";
+                            line = "Custom User-Agent=HTC_HD2_T8585 Opera/9.7 (Windows NT 5.1; U; de)";
                         }
-                        writer.WriteLine(str2);
+                        writer.WriteLine(line);
                     }
                 }
             }

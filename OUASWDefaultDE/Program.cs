@@ -18,17 +18,17 @@ namespace OUASW_DefaultDE
 
             string TMP_File = "\\Windows\\temp.ini";
 
-            String Line_Line;
+            String line;
 
             using (StreamReader sr = new StreamReader(configIni))
             using (StreamWriter sw = new StreamWriter(TMP_File))
-                while ((Line_Line = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
                     // Every line starting with either prefix is replaced, duplicates included. If
                     // a setting is absent, no line is added for it.
-                    if (Line_Line.StartsWith("UA Mode=")) Line_Line = "UA Mode=1";
-                    if (Line_Line.StartsWith("Custom User-Agent=")) Line_Line = "Custom User-Agent=HTC_Touch_HD2_T8585 Opera/9.70 (Windows NT 5.1; U; de)";
-                    sw.WriteLine(Line_Line);
+                    if (line.StartsWith("UA Mode=")) line = "UA Mode=1";
+                    if (line.StartsWith("Custom User-Agent=")) line = "Custom User-Agent=HTC_Touch_HD2_T8585 Opera/9.70 (Windows NT 5.1; U; de)";
+                    sw.WriteLine(line);
                 }
 
 
