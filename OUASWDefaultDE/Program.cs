@@ -34,7 +34,7 @@ namespace OUASW_DefaultDE
 
             if (!File.Exists(TMP_File))
             {
-                using (FileStream fs = File.Create(TMP_File))
+                using (File.Create(TMP_File))
                 {
                 }
             }

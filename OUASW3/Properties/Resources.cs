@@ -1,7 +1,6 @@
 namespace OUASW_3.Properties
 {
     using System.ComponentModel;
-    using System.Resources;
 
     /// <summary>
     /// Gives access to the assembly's embedded resources.
@@ -24,8 +23,7 @@ namespace OUASW_3.Properties
                 // create one, and the last assignment wins.
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("OUASW_3.Properties.Resources", typeof(OUASW_3.Properties.Resources).Assembly);
-                    resourceMan = manager;
+                    resourceMan = new System.Resources.ResourceManager("OUASW_3.Properties.Resources", typeof(OUASW_3.Properties.Resources).Assembly);
                 }
                 return resourceMan;
             }
